@@ -62,7 +62,7 @@ namespace DonationButton
                                 // its listeners; replacing it with a fresh event stops the copy
                                 // from also starting singleplayer.
                                 hg1.onClick = new Button.ButtonClickedEvent();
-                                hg1.onClick.AddListener(Lol);
+                                hg1.onClick.AddListener(OpenDonationPage);
 
                                 GameObject skillsbutton = UnityEngine.Object.Instantiate(self.transform.Find("SafeZone/GenericMenuButtonPanel/JuicePanel/GenericMenuButton (Singleplayer)").gameObject);
                                 skillsbutton.transform.parent = self.transform.Find("SafeZone/GenericMenuButtonPanel");
@@ -76,7 +76,7 @@ namespace DonationButton
                                 LanguageTextMeshController text2 = skillsbutton.GetComponent<LanguageTextMeshController>();
                                 text2.token = "Donate to Alex";
                                 hg2.onClick = new Button.ButtonClickedEvent();
-                                hg2.onClick.AddListener(Lol);
+                                hg2.onClick.AddListener(OpenDonationPage);
                             }
                         }
                     }
@@ -84,7 +84,7 @@ namespace DonationButton
             }
         }
         
-        internal static void Lol()
+        internal static void OpenDonationPage()
         {
             Application.OpenURL("https://ko-fi.com/alexsample");
         }
