@@ -40,23 +40,23 @@ namespace DonationButton
                             // lacks any part, no buttons are added and nothing throws.
                             if (self.transform.Find("SafeZone/GenericMenuButtonPanel/JuicePanel/GenericMenuButton (Singleplayer)"))
                             {
-                                GameObject itemsbutton = UnityEngine.Object.Instantiate(self.transform.Find("SafeZone/GenericMenuButtonPanel/JuicePanel/GenericMenuButton (Singleplayer)").gameObject);
+                                GameObject button1 = UnityEngine.Object.Instantiate(self.transform.Find("SafeZone/GenericMenuButtonPanel/JuicePanel/GenericMenuButton (Singleplayer)").gameObject);
                                 // The copy is parented to GenericMenuButtonPanel rather than
                                 // JuicePanel, so it sits outside the original button list and
                                 // keeps the position set below.
-                                itemsbutton.transform.parent = self.transform.Find("SafeZone/GenericMenuButtonPanel");
-                                RectTransform itemsrect = itemsbutton.GetComponent<RectTransform>();
+                                button1.transform.parent = self.transform.Find("SafeZone/GenericMenuButtonPanel");
+                                RectTransform rect1 = button1.GetComponent<RectTransform>();
                                 // At double scale, these local coordinates place this copy apart
                                 // from the second one at (1000, -500).
-                                itemsrect.localPosition = new Vector3(500f, -800f, 0f);
-                                itemsrect.localScale = Vector3.one * 2f;
+                                rect1.localPosition = new Vector3(500f, -800f, 0f);
+                                rect1.localScale = Vector3.one * 2f;
 
-                                HGButton hg1 = itemsbutton.GetComponent<HGButton>();
+                                HGButton hg1 = button1.GetComponent<HGButton>();
                                 // These token fields are given literal text; the displayed text is
                                 // whatever the token lookup yields for these strings.
                                 hg1.hoverToken = "Open up Alex's Ko-fi in your default web browser.";
 
-                                LanguageTextMeshController text1 = itemsbutton.GetComponent<LanguageTextMeshController>();
+                                LanguageTextMeshController text1 = button1.GetComponent<LanguageTextMeshController>();
                                 text1.token = "Donate to Alex";
                                 // The clone copies the original button's click event along with
                                 // its listeners; replacing it with a fresh event stops the copy
@@ -64,16 +64,16 @@ namespace DonationButton
                                 hg1.onClick = new Button.ButtonClickedEvent();
                                 hg1.onClick.AddListener(OpenDonationPage);
 
-                                GameObject skillsbutton = UnityEngine.Object.Instantiate(self.transform.Find("SafeZone/GenericMenuButtonPanel/JuicePanel/GenericMenuButton (Singleplayer)").gameObject);
-                                skillsbutton.transform.parent = self.transform.Find("SafeZone/GenericMenuButtonPanel");
-                                RectTransform skillsrect = skillsbutton.GetComponent<RectTransform>();
-                                skillsrect.localPosition = new Vector3(1000, -500f, 0f);
-                                skillsrect.localScale = Vector3.one * 2f;
+                                GameObject button2 = UnityEngine.Object.Instantiate(self.transform.Find("SafeZone/GenericMenuButtonPanel/JuicePanel/GenericMenuButton (Singleplayer)").gameObject);
+                                button2.transform.parent = self.transform.Find("SafeZone/GenericMenuButtonPanel");
+                                RectTransform rect2 = button2.GetComponent<RectTransform>();
+                                rect2.localPosition = new Vector3(1000, -500f, 0f);
+                                rect2.localScale = Vector3.one * 2f;
 
-                                HGButton hg2 = skillsbutton.GetComponent<HGButton>();
+                                HGButton hg2 = button2.GetComponent<HGButton>();
                                 hg2.hoverToken = "Open up Alex's Ko-fi in your default web browser.";
 
-                                LanguageTextMeshController text2 = skillsbutton.GetComponent<LanguageTextMeshController>();
+                                LanguageTextMeshController text2 = button2.GetComponent<LanguageTextMeshController>();
                                 text2.token = "Donate to Alex";
                                 hg2.onClick = new Button.ButtonClickedEvent();
                                 hg2.onClick.AddListener(OpenDonationPage);
